@@ -578,12 +578,13 @@ namespace Database
                 string temp = out_names.ToString().Trim(new char[] { ',', ';' });
                 string[] strArr = temp.Split(new char[] { ',', ';' });
 
-                // Unlike the map and template readers, there is no check on the buffer length
-                // here. An empty name list still yields one entry, the empty string paired with
-                // out_ids[0].
-                for (int i = 0; i < strArr.Length; i++)
+                // As in the map and template readers, an empty buffer adds no entry.
+                if (out_names.Length > 0)
                 {
-                    names_ids.Add(strArr[i], out_ids[i]);
+                    for (int i = 0; i < strArr.Length; i++)
+                    {
+                        names_ids.Add(strArr[i], out_ids[i]);
+                    }
                 }
 
                 // This refreshes the trait-name cache that ExportTraits reads. It is only replaced
@@ -1507,9 +1508,9 @@ namespace Database
             }
 
             // A failed import removes the map by name so no partial map is left behind. This is
-            // skipped when no database pointer was ever obtained, and the delete's own result is
-            // ignored.
-            if (returnCode != 0 && NULL != ptrJSDB)
+            // skipped when no database pointer was ever obtained, and when the name belongs to a
+            // map that was already there; the delete's own result is ignored.
+            if (returnCode != 0 && returnCode != JS_ERR.DUPLICATE_MAP && NULL != ptrJSDB)
             {
                 DeleteMap(defInfo.MapName);
             }

@@ -10,7 +10,7 @@ namespace WelvoTix
     /// </summary>
     protected override void Convert(TextWriter writer, object state)
     {
-      writer.Write(Path.Combine(Locations.AppErrorLogRoot, string.Format("{0}_log.txt", Properties.Resources.AppNameCombined)));
+      writer.Write(Path.Combine(Locations.AppErrorLogRoot, string.Format("{0}_log.txt", WelvoTix.Properties.Resources.AppNameCombined)));
     }
   }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Database;
-using SELVEREN.Common.Logging;
+using JS.Common.Logging;
 
 namespace DataLink.Pages
 {

@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using Velviza.Gps;
+using Strings = Velviza.Gps.Strings;
 using Microsoft.Win32;
 
 namespace Win32GPSYieldMapper {
@@ -36,6 +37,7 @@ namespace Win32GPSYieldMapper {
 
         public YieldMapper() {
             InitializeComponent();
+            CreateHandle(); // the sends below run before the form is shown
             _onSendGpsData = SendGpsInfo;
             _onSendCantConnect = SendCantConnectInfo;
             _onSendBadRegistry = SendBadRegistryInfo;
