@@ -7,7 +7,7 @@
 if [ "$1" = "--feed" ]; then
     while :; do
         while IFS= read -r line; do
-            printf '%s\r\n' "$line"
+            printf '%s\r\n' "$line" || exit 0
             sleep "$3"
         done < "$2"
     done

@@ -8,6 +8,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Configuration.Install;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 
@@ -18,8 +19,9 @@ namespace InstallerHost
         static int Main(string[] args)
         {
             // Mono's InstallContext keeps the leading slash in a parameter's name.
-            string[] parameters = args.Where(a => a.StartsWith("/")).Select(a => a.Substring(1)).ToArray();
-            string assemblyPath = args.FirstOrDefault(a => !a.StartsWith("/"));
+            Func<string, bool> isParameter = a => a.StartsWith("/") && a.Contains("=") && !File.Exists(a);
+            string[] parameters = args.Where(isParameter).Select(a => a.Substring(1)).ToArray();
+            string assemblyPath = args.FirstOrDefault(a => !isParameter(a));
             if (assemblyPath == null)
             {
                 Console.Error.WriteLine("usage: InstallerHost.exe /InstallDirectory=<dir> <assembly>");
