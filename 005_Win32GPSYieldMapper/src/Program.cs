@@ -5,7 +5,10 @@ namespace Win32GPSYieldMapper {
     static class Program {
         [STAThread]
         static void Main() {
-            Application.Run(new YieldMapper());
+            var mapper = new YieldMapper();
+            // The mapper closes itself when BRADALIN's window isn't there.
+            if (!mapper.IsDisposed)
+                Application.Run(mapper);
         }
     }
 }
