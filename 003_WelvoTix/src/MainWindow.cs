@@ -360,15 +360,10 @@ namespace WelvoTix
 
         private void CopyComplete(bool legacyDB)
         {
-            if (copyTOhandheld.isActive)
-            {
-                jsRapi.IsDatabaseModified = false;
-            }
-            else
-            {
+            // Either way the PC and the handheld now hold the same database.
+            if (!copyTOhandheld.isActive)
                 OpenCopiedDatabase(legacyDB);
-                jsRapi.IsDatabaseModified = false;
-            }
+            jsRapi.IsDatabaseModified = false;
             ShowMenu();
         }
 

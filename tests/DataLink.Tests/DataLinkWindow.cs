@@ -21,10 +21,10 @@ namespace DataLink.Tests
         public readonly MainWindow Window;
         public readonly Dialogs Dialogs;
 
-        public DataLinkWindow(string handheld, bool isOnDesktop = false, DialogResult yesNoAnswer = DialogResult.Yes)
+        public DataLinkWindow(string handheld, bool isOnDesktop = false)
         {
             Environment.SetEnvironmentVariable("DATALINK_DEVICE", handheld);
-            Dialogs = new Dialogs(yesNoAnswer);
+            Dialogs = new Dialogs();
             Window = new MainWindow(isOnDesktop, new TestLogger());
             Window.Show();
             Ui.WaitFor(() => Menu.isActive, "the menu");

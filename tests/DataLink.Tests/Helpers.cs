@@ -13,19 +13,17 @@ using Xunit;
 namespace DataLink.Tests
 {
     /// <summary>
-    /// Answers the message boxes that the code under test shows, on whatever thread, and keeps
-    /// their texts.
+    /// Answers the message boxes that the code under test shows, on whatever thread, with OK or
+    /// Yes, and keeps their texts.
     /// </summary>
     public sealed class Dialogs : IDisposable
     {
         private readonly List<string> texts = new List<string>();
         private readonly HashSet<Form> answered = new HashSet<Form>();
-        private readonly DialogResult yesNoAnswer;
         private readonly System.Threading.Timer timer;
 
-        public Dialogs(DialogResult yesNoAnswer = DialogResult.Yes)
+        public Dialogs()
         {
-            this.yesNoAnswer = yesNoAnswer;
             timer = new System.Threading.Timer(_ => Answer(), null, 100, 100);
         }
 
@@ -41,25 +39,25 @@ namespace DataLink.Tests
 
         private void Answer()
         {
-            Form[] forms;
+            // The forms list changes under this thread's feet; what is missed now is seen next time.
             try
             {
-                forms = Application.OpenForms.Cast<Form>().ToArray();
-            }
-            catch (InvalidOperationException)
-            {
-                return;
-            }
-            foreach (Form form in forms.Where(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated))
-            {
-                lock (texts)
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
                 {
-                    if (!answered.Add(form)) continue;
-                    texts.Add((string)Private(form, "msgbox_text"));
+                    if (form.GetType().Name != "MessageBoxForm" || !form.IsHandleCreated)
+                        continue;
+                    lock (texts)
+                    {
+                        if (!answered.Add(form)) continue;
+                        texts.Add((string)Private(form, "msgbox_text"));
+                    }
+                    var buttons = (MessageBoxButtons)Private(form, "msgbox_buttons");
+                    DialogResult result = buttons == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
+                    form.BeginInvoke((MethodInvoker)(() => form.DialogResult = result));
                 }
-                var buttons = (MessageBoxButtons)Private(form, "msgbox_buttons");
-                DialogResult result = buttons == MessageBoxButtons.YesNo ? yesNoAnswer : DialogResult.OK;
-                form.BeginInvoke((MethodInvoker)(() => form.DialogResult = result));
+            }
+            catch (Exception)
+            {
             }
         }
 
