@@ -52,6 +52,23 @@ namespace DataLink.Tests
             Assert.Null(coordinates[2]);
         }
 
+        [Fact]
+        public void DrawersShapesLandInThePicture()
+        {
+            string picture = Path.Combine(Ui.TempFolder("drawer"), "shapes.png");
+            Type.GetType("GpsDrawerExample.Program, GpsDrawerExample").GetMethod("Main", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(null, new object[] { new[] { picture } });
+
+            using (var bitmap = new System.Drawing.Bitmap(picture))
+            {
+                Assert.Equal(System.Drawing.Color.Blue.ToArgb(), bitmap.GetPixel(30, 30).ToArgb());
+                Assert.Equal(System.Drawing.Color.Red.ToArgb(), bitmap.GetPixel(90, 30).ToArgb());
+                Assert.Equal(System.Drawing.Color.Green.ToArgb(), bitmap.GetPixel(150, 32).ToArgb());
+                Assert.Equal(System.Drawing.Color.Khaki.ToArgb(), bitmap.GetPixel(80, 120).ToArgb());
+                Assert.Equal(System.Drawing.Color.White.ToArgb(), bitmap.GetPixel(310, 10).ToArgb());
+            }
+        }
+
         /// <summary>
         /// Starts the mapper as BRADALIN does, beside a receiver fed with the sentences given (none:
         /// no receiver), and returns what BRADALIN's window received once it holds the line awaited.
