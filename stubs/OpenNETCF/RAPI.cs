@@ -64,8 +64,6 @@ namespace OpenNETCF.Desktop.Communication
     {
         public enum RAPIFileTime
         {
-            CreateTime,
-            LastAccessTime,
             LastWriteTime
         }
 
@@ -158,8 +156,6 @@ namespace OpenNETCF.Desktop.Communication
             string path = Local(fileName);
             if (!File.Exists(path))
                 throw new RAPIException("Could not get the file time of " + fileName);
-            if (desiredTime == RAPIFileTime.CreateTime) return File.GetCreationTime(path);
-            if (desiredTime == RAPIFileTime.LastAccessTime) return File.GetLastAccessTime(path);
             return File.GetLastWriteTime(path);
         }
 
@@ -168,9 +164,7 @@ namespace OpenNETCF.Desktop.Communication
             string path = Local(fileName);
             if (!File.Exists(path))
                 throw new RAPIException("Could not set the file time of " + fileName);
-            if (whichTime == RAPIFileTime.CreateTime) File.SetCreationTime(path, time);
-            else if (whichTime == RAPIFileTime.LastAccessTime) File.SetLastAccessTime(path, time);
-            else File.SetLastWriteTime(path, time);
+            File.SetLastWriteTime(path, time);
         }
 
         internal static bool DeviceFolderExists()
