@@ -138,6 +138,7 @@ namespace DataLink.Tests
         public static void MakeDatabase(string root, string database, string mapFolder, string[] maps)
         {
             string logs = Path.Combine(Path.GetTempPath(), "datalink-tests", "logs");
+            Directory.CreateDirectory(logs);
             Directory.CreateDirectory(Path.Combine(root, database));
             DBManager db = mapFolder == null
                 ? new DBManager(logs, Path.Combine(root, database), DBVersion.Legacy)
