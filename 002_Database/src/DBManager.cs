@@ -181,16 +181,16 @@ namespace Database
                         catch (Exception ex)
                         {
                             string msg = "A exception thrown while trying to initDatabase.";
-                            // This path uses _logger, which only the five-argument constructor
-                            // sets.
-                            _logger.Error(msg);
+                            // Only the five-argument constructor sets _logger, so the
+                            // three-argument one logs nothing here.
+                            _logger?.Error(msg);
                             msg = "LogPath:";
-                            _logger.Error(msg);
-                            _logger.Error(logFilePath);
+                            _logger?.Error(msg);
+                            _logger?.Error(logFilePath);
                             msg = "sysdb:";
-                            _logger.Error(msg);
-                            _logger.Error(sysdb);
-                            _logger.Error(ex.Message, ex);
+                            _logger?.Error(msg);
+                            _logger?.Error(sysdb);
+                            _logger?.Error(ex.Message, ex);
 
                             // An exception from the native open is turned into code 132, so
                             // callers only ever see a return code.
@@ -774,8 +774,9 @@ namespace Database
             Dictionary<string, int> names = new Dictionary<string, int>();
 
             int returnCode = 0;
-            // This is the initial capacity handed to the native call for each list.
-            int lengthOfStrings = 500;
+            // The native call writes both lists without a capacity, so each buffer has room for
+            // the 1000 identifiers (0 - 999) it can list, each name up to 255 characters.
+            int lengthOfStrings = 1000 * 256;
             int currentIndex = 0;
 
             StringBuilder stringList1 = new StringBuilder(lengthOfStrings);
@@ -954,6 +955,7 @@ namespace Database
                     break;
 
                 case DBVersion.Unknown:
+                    returnCode = 803;       // null database pointer
                     break;
             }
 
@@ -982,9 +984,10 @@ namespace Database
                 }
 
                 plotCounter += IDsPerMap[i];
-                // The return code of each single export is discarded, so this method returns 0
-                // whenever the loop finishes.
-                ExportSingleMap(MapsToExport[i], idsToExportList.ToArray(), IsFourRow[i], ExportAll, format, path);
+                // A failed map does not stop the others; the last failure's code is returned.
+                int mapResult = ExportSingleMap(MapsToExport[i], idsToExportList.ToArray(), IsFourRow[i], ExportAll, format, path);
+                if (mapResult != 0)
+                    returnCode = mapResult;
             }
 
             return returnCode;
@@ -1297,6 +1300,10 @@ namespace Database
 
                     traitIDs = ids.ToArray();
                 }
+                else
+                {
+                    returnCode = 109;       // list does not contain the expected items
+                }
             }
 
             if (returnCode == 0)
@@ -1553,6 +1560,8 @@ namespace Database
                     break;
             }
 
+            // The legacy map-name cache no longer holds every map, so it is read again on next use.
+            LegacyMapIDs = null;
             return returnCode;
         }
 
@@ -1723,6 +1732,11 @@ namespace Database
 
                 // The file type and delete flag cross to native code as 0/1 integers.
                 returnCode = NativeMethods.ImportTraits(traitFileType, path, deleteInt, ptrJSDB);
+
+                // A trait list can replace the traits and the templates, so both name caches are
+                // read again on next use.
+                TraitID = null;
+                TemplateID = null;
             }
 
             return returnCode;
@@ -1759,6 +1773,7 @@ namespace Database
 
                 // The file type and delete flag cross to native code as 0/1 integers.
                 returnCode = NativeMethods.ImportTemplates(formatInt, path, deleteFilesInt, ptrJSDB);
+                TemplateID = null;
             }
 
             return returnCode;

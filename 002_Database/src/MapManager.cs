@@ -296,6 +296,7 @@ namespace Database
             if (result == JS_ERR.SUCCESS && IsValidString(mapsDirectoryPath))
             {
                 _mapsDirectoryPath = mapsDirectoryPath;
+                _mapsInfoList.Clear();
                 result = CreateMapInfoListFromFolder(_mapsDirectoryPath);
                 // Set even when some folders lacked an info file. In that case result carries the
                 // last failure, but the maps that were read remain usable.
@@ -615,7 +616,7 @@ namespace Database
         private int AddMapInfoFromFolder(string folderPath)
         {
             int result = JS_ERR.SUCCESS;
-            // Only the first matching file is used. The map name is taken from the file contents,
+            // Only the first matching file is used. The map name is taken from that file's name,
             // not from the folder name.
             string[] mapInfoFiles = Directory.GetFiles(folderPath, "*" + MapInfoFileExtension);
             if (mapInfoFiles.Length < 1)
@@ -642,6 +643,13 @@ namespace Database
                     if (IsValidString(mapInfo))
                     {
                         MapInfo map = new MapInfo(mapInfo);
+                        // A name may hold commas, so it is taken from the info file's own name
+                        // ("<mapName>-Info.txt"), and the description is all that follows it.
+                        string fileName = Path.GetFileName(mapInfoFilePath);
+                        map.mapName = fileName.Substring(0, fileName.Length - MapInfoFileExtension.Length);
+                        string head = map.totalPlots + "," + map.mapName + ",";
+                        if (mapInfo.Trim().StartsWith(head))
+                            map.mapDescription = mapInfo.Trim().Substring(head.Length);
                         _mapsInfoList.Add(map);
                     }
                 }
@@ -715,10 +723,10 @@ namespace Database
                 result = NativeMethods.InitDatabase(_logFilePath, systemDBPath, FALSE, out SystemDatabase);
             }
 
-            if (result != JS_ERR.SUCCESS)
+            if (result != JS_ERR.SUCCESS && result != JS_ERR.DATABASE_OPEN)
             {
                 // Keeps NULL as the single "not connected" state whatever the native call wrote
-                // into the out parameter.
+                // into the out parameter; a live handle is kept.
                 SystemDatabase = NULL;
             }
 

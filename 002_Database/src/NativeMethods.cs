@@ -102,12 +102,10 @@ namespace Database
 		public static extern int ImportTraits(int nFormat, string szFullname, int bDeleteFiles); //Again, same idea as above but for traits.
 
 		/// <summary>
-		/// The native string comes back marshalled as a StringBuilder return value. The marshaller
-		/// decides how that memory is freed, so a change to this signature changes ownership of the
-		/// text.
+		/// The native side keeps the text; read it with Marshal.PtrToStringUni and do not free it.
 		/// </summary>
 		[DllImport("DatabaseInterface.dll", CharSet = CharSet.Unicode)]
-		public static extern StringBuilder GetProgressCurrentText(); //Returns the current action the database worker thread is doing. Use this for display while runing a thread in the background and using a progress bar.
+		public static extern IntPtr GetProgressCurrentText(); //Returns the current action the database worker thread is doing. Use this for display while runing a thread in the background and using a progress bar.
 
 		/// <summary>
 		/// Use these bounds to scale the GetCurrentProgressPos value. For example, bounds 0 and 200

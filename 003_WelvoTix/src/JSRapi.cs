@@ -53,6 +53,11 @@ namespace WelvoTix
         private string LocalDatabasePath = "";
         private string DataPath = "";
         /// <summary>
+        /// Set when a folder copy met a connection problem, which it has already reported, so
+        /// the whole copy stops short of CopyComplete.
+        /// </summary>
+        private bool copyFailed;
+        /// <summary>
         /// Create an instance of JSRapi
         /// </summary>
         public JSRapi()
@@ -270,9 +275,9 @@ namespace WelvoTix
 
                     if (files == null || files.Count == 0)
                     {
-                        // With an empty source, the folder has already been created locally, but
-                        // this early return skips the Disconnect below, leaving a connection this
-                        // call opened still open.
+                        // With an empty source, the folder has already been created locally.
+                        if (disconnect)
+                            m_rapi.Disconnect();
                         return;
                     }
                     foreach (OpenNETCF.Desktop.Communication.FileInformation fInfo in files)
@@ -328,6 +333,7 @@ namespace WelvoTix
             }
             catch (OpenNETCF.Desktop.Communication.RAPIException)
             {
+                copyFailed = true;
                 MessageBox.Show("Connection Problem detected. Aborting!\n" +
                     "You will need to perform this operation again to prevent data corruption.",
                     "Problem", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -404,6 +410,7 @@ namespace WelvoTix
             }
             catch (RAPIException)
             {
+                copyFailed = true;
                 MessageBox.Show("Connection Problem detected. Aborting!\n" +
                     "You will need to perform this operation again to prevent data corruption.",
                     "Problem", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -585,6 +592,25 @@ namespace WelvoTix
                 bool disconnect = false;
                 try
                 {
+                    if (m_rapi.Connected == false)
+                    {
+                        m_rapi.Connect();
+                        disconnect = true;
+                    }
+
+                    //This info helps keep actions easier to trace (bug fix feature).
+                    string systemDbPath = RemoteSystemDBPath;
+                    string mapDbPath = RemoteMapsFolderPath;
+
+                    //Determine legacy database status
+                    string legacyPath = GetRemoteRegistryString(HKLM, BRADALIN_KEY, "Install Path");
+                    string legacyDatabasePath = Path.Combine(legacyPath, LEGACY_DB_FOLDER);
+                    // The handheld is treated as legacy when the system DB path resolved by
+                    // RemoteSystemDBPath is exactly "<Install Path>\Database", which happens on
+                    // the \C_Drive branch or when no AppData system DB folder exists.
+                    bool legacyDB = (this.RemoteSystemDBPath == legacyDatabasePath);
+
+                    // The handheld's database is found by now, so the old copy can go.
                     //Delete any old folder so that we have a clean one
                     if (Directory.Exists(LocalDatabasePath))
                     {
@@ -606,23 +632,7 @@ namespace WelvoTix
                     {
                         Directory.CreateDirectory(LocalDatabasePath);
                     }
-                    if (m_rapi.Connected == false)
-                    {
-                        m_rapi.Connect();
-                        disconnect = true;
-                    }
-
-                    //This info helps keep actions easier to trace (bug fix feature).
-                    string systemDbPath = RemoteSystemDBPath;
-                    string mapDbPath = RemoteMapsFolderPath;
-
-                    //Determine legacy database status
-                    string legacyPath = GetRemoteRegistryString(HKLM, BRADALIN_KEY, "Install Path");
-                    string legacyDatabasePath = Path.Combine(legacyPath, LEGACY_DB_FOLDER);
-                    // The handheld is treated as legacy when the system DB path resolved by
-                    // RemoteSystemDBPath is exactly "<Install Path>\Database", which happens on
-                    // the \C_Drive branch or when no AppData system DB folder exists.
-                    bool legacyDB = (this.RemoteSystemDBPath == legacyDatabasePath);
+                    copyFailed = false;
 
                     //If we're copying the legacy DB, use BEAT COMPATIBILITY!
                     int ProgressMaxValue = 0;
@@ -643,10 +653,12 @@ namespace WelvoTix
                         if (ProgressProperties != null)
                             ProgressProperties(ProgressMaxValue);
                         CopyFolderFromDevice(RemoteSystemDBPath, LocalDatabasePath, false);
-                        CopyFolderFromDevice(RemoteMapsFolderPath, LocalDatabasePath, true);                        
+                        if (!copyFailed)
+                            CopyFolderFromDevice(RemoteMapsFolderPath, LocalDatabasePath, true);
                     }
                     // CopyComplete is invoked without a null check, unlike in CopyToHandheld.
-                    CopyComplete(legacyDB);
+                    if (!copyFailed)
+                        CopyComplete(legacyDB);
                     
                 }
                 catch (OpenNETCF.Desktop.Communication.RAPIException)
@@ -719,6 +731,7 @@ namespace WelvoTix
                     string systemDBFolder = Path.Combine(LocalDatabasePath, SYS_DB_FOLDER);
                     string mapDBFolder = Path.Combine(LocalDatabasePath, MAP_DB_FOLDER);
                     string legacyDBFolder = Path.Combine(LocalDatabasePath, LEGACY_DB_FOLDER);
+                    copyFailed = false;
                     
                     int ProgressMaxValue = 0;
 
@@ -743,7 +756,7 @@ namespace WelvoTix
 
                         CopyFolderToDevice(systemDBFolder, systemDbPath, false);
 
-                        if (Directory.Exists(mapDBFolder))
+                        if (Directory.Exists(mapDBFolder) && !copyFailed)
                         {
                             string docFolder = GetRemoteRegistryString(HKLM, SH_FOLDERS_KEY, "My Documents");
                             // Maps go under My Documents; CopyFolderToDevice appends the "BRADALIN
@@ -752,8 +765,8 @@ namespace WelvoTix
                         }
 
 
-                        if (CopyComplete != null)
-                            CopyComplete(true);
+                        if (CopyComplete != null && !copyFailed)
+                            CopyComplete(false);
                         #endregion
 
                     }
@@ -771,7 +784,7 @@ namespace WelvoTix
                         // folder.
                         CopyFolderToDevice(legacyDBFolder, rootInstallPath, false);
 
-                        if (CopyComplete != null)
+                        if (CopyComplete != null && !copyFailed)
                             CopyComplete(true);//There is only one way to copy a legacy database
 
                         #endregion
@@ -994,12 +1007,12 @@ namespace WelvoTix
                             }
                             errMsg = "Unable to find registry value on the handheld:\n\n";
                             errMsg += hkeyStr + subKey + "\\" + valueName;
+                            CeRegCloseKey(handleGot);
                             throw new ApplicationException(errMsg);
                             #endregion
                         }
 
-                        // The key handle is closed only on the success path; when the value query
-                        // fails, the exception skips this close.
+                        // The error branch above closes the key itself before it throws.
                         CeRegCloseKey(handleGot);
                         return result;
                         #endregion
@@ -1270,6 +1283,7 @@ namespace WelvoTix
             }
             catch (OpenNETCF.Desktop.Communication.RAPIException)
             {
+                m_rapi.Disconnect();
                 MessageBox.Show("Connection Problem!", "Error", MessageBoxButtons.OK);
                 return null;
             }
@@ -1294,6 +1308,7 @@ namespace WelvoTix
                     }
                     catch (RAPIException)
                     {
+                        m_rapi.Disconnect();
                         MessageBox.Show("Connection Problem!", "Error", MessageBoxButtons.OK);
                     }
                 }
@@ -1322,6 +1337,7 @@ namespace WelvoTix
                     }
                     catch (RAPIException)
                     {
+                        m_rapi.Disconnect();
                         MessageBox.Show("Connection Problem!", "Error", MessageBoxButtons.OK);
                     }
                 }

@@ -26,6 +26,10 @@ namespace WelvoTix
 
             _logger.Error("Logger initialized.");
 
+            // The unhandled-exception handler is hooked up whatever the arguments.
+            AppDomain currentDomain = AppDomain.CurrentDomain;
+            currentDomain.UnhandledException += OnDomainUnhandledException;
+
             try
             {
                 if ((args != null) && (args.Length > 0))
@@ -41,11 +45,6 @@ namespace WelvoTix
                             startMin = true;
                         }
                     }
-
-                    // The unhandled-exception handler is hooked up only on this branch, where
-                    // arguments were given.
-                    AppDomain currentDomain = AppDomain.CurrentDomain;
-                    currentDomain.UnhandledException += OnDomainUnhandledException;
 
                     Application.Run(new MainWindow(startMin, _logger));
                 }

@@ -41,11 +41,13 @@ namespace DataLink.Pages
 
         private void button_browse_Click(object sender, EventArgs e)
         {
-            // The dialog result is not checked, so SelectedPath is stored and shown however the
-            // dialog closes.
-            FolderBrowserDialog dialog = new FolderBrowserDialog();
-            dialog.ShowDialog();
-            this.selectedFolder = dialog.SelectedPath;
+            using (FolderBrowserDialog dialog = new FolderBrowserDialog())
+            {
+                // On Cancel the folder chosen before is kept.
+                if (dialog.ShowDialog() != DialogResult.OK)
+                    return;
+                this.selectedFolder = dialog.SelectedPath;
+            }
             this.textBox_directory.Text = selectedFolder;
         }
 

@@ -37,7 +37,7 @@ namespace DataLink.Pages
             });
             // Loads here as well for the case where field maps was already checked and no event
             // fired. The Clear in LoadFieldMaps keeps a double load from duplicating entries.
-            LoadFieldMaps();
+            this.Invoke((MethodInvoker)LoadFieldMaps);
         }
         public void DeActivateScreen()
         {

@@ -130,6 +130,9 @@ namespace DataLink.Pages
 			// These are attached after GetHeaderNames has chosen the starting selections, so
 			// setting SelectedIndex there does not run UpdateFields before the column boxes hold
 			// numbers.
+			// Any handlers from an earlier activation are taken off first, so each runs once.
+			comboBox_simpleRange.SelectedIndexChanged-=new EventHandler(comboBox_simpleRange_SelectedIndexChanged);
+			comboBox_simpleRow.SelectedIndexChanged-=new EventHandler(comboBox_simpleRow_SelectedIndexChanged);
 			comboBox_simpleRange.SelectedIndexChanged+=new EventHandler(comboBox_simpleRange_SelectedIndexChanged); //add event
 			comboBox_simpleRow.SelectedIndexChanged+=new EventHandler(comboBox_simpleRow_SelectedIndexChanged);  //add event
 			//variables must be set first before this is run 

@@ -77,9 +77,9 @@ namespace DataLink.Pages
 
             string strMessage = string.Empty;
 
+            OpenFileDialog ofdBrowseFile = new OpenFileDialog();
             try
             {
-                OpenFileDialog ofdBrowseFile = new OpenFileDialog();
                 ofdBrowseFile.AddExtension = true;
                 ofdBrowseFile.InitialDirectory = Environment.GetFolderPath(
                    Environment.SpecialFolder.Personal
@@ -148,6 +148,10 @@ namespace DataLink.Pages
                 this._logger.Error(ex.Message, ex);
                 strMessage = string.Format("There was an error opening the browse button - Error: {0}", ex.Message);
                 MessageBox.Show(strMessage, "Operation Failed.");
+            }
+            finally
+            {
+                ofdBrowseFile.Dispose();
             }
         }
         private void comboBox_fileType_SelectedIndexChanged(object sender, EventArgs e)

@@ -103,6 +103,11 @@ namespace DataLink.Pages
             }
             catch (Exception ex)
             {
+                if (ImportFailed != null)
+                {
+                    ImportFailed(this, EventArgs.Empty);
+                }
+
                 //Give a notification of the error to the user.
                 message = "There was an error in {0} - Error: {1}";
                 message = string.Format(message, "DoImportMap", ex.Message);
@@ -159,7 +164,7 @@ namespace DataLink.Pages
                         message = "Could not read map: \"{0}\"";
                         // Only the last path segment of MapName is shown.
                         string FileName = System.IO.Path.GetFileName(MapName);
-                        MessageBox.Show(string.Format(message, FileName), "Import Error");
+                        message = string.Format(message, FileName);
                     }
                     else
                     {
@@ -173,6 +178,11 @@ namespace DataLink.Pages
             }
             catch (Exception ex)
             {
+                if (ImportFailed != null)
+                {
+                    ImportFailed(this, EventArgs.Empty);
+                }
+
                 //Give a notification of the error to the user.
                 message = "There was an error in {0} - Error: {1}";
                 message = string.Format(message, "Import2DMap", ex.Message);

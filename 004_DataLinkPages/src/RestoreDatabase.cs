@@ -91,10 +91,14 @@ namespace DataLink.Pages
 
         private void button_browse_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog browseFile = new FolderBrowserDialog();
-            browseFile.ShowDialog();
+            using (FolderBrowserDialog browseFile = new FolderBrowserDialog())
+            {
+                // On Cancel the folder chosen before is kept.
+                if (browseFile.ShowDialog() != DialogResult.OK)
+                    return;
 
-            this.selectedFolder = browseFile.SelectedPath;
+                this.selectedFolder = browseFile.SelectedPath;
+            }
 
 
             this.Invoke((MethodInvoker)delegate

@@ -170,8 +170,8 @@ namespace Win32GPSYieldMapper {
                 _currentLongitudeCoordinate = "X";
             } else {
                 //If there is an available coordinate it is scrubbed here
-                _currentLattitudeCoordinate = e.GpsCoordinate.LatitudeDecimal.ToString();
-                _currentLongitudeCoordinate = e.GpsCoordinate.LongitudeDecimal.ToString();
+                _currentLattitudeCoordinate = e.GpsCoordinate.LatitudeDecimal.ToString(CultureInfo.InvariantCulture);
+                _currentLongitudeCoordinate = e.GpsCoordinate.LongitudeDecimal.ToString(CultureInfo.InvariantCulture);
             }
         }
 
@@ -211,7 +211,9 @@ namespace Win32GPSYieldMapper {
             str = str + '\x0';
             dataStruct.CbData = str.Length + 1;
 
-            dataStruct.LpData = Marshal.AllocHGlobal(str.Length);
+            dataStruct.LpData = Marshal.AllocHGlobal(dataStruct.CbData);
+            Marshal.Copy(Encoding.ASCII.GetBytes(str), 0, dataStruct.LpData, str.Length);
+            Marshal.WriteByte(dataStruct.LpData, str.Length, 0);
 
             var cbDataPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(Copydatastruct)));
             Marshal.StructureToPtr(dataStruct, cbDataPtr, true);
@@ -248,10 +250,9 @@ namespace Win32GPSYieldMapper {
                 return;
             }
 
-            // When setting Regional & Language setting to different preset the separator is
-            // based on the target countries language. For example, if the preset is set to
-            // Dutch (Netherlands), the GPS will disable due to the separator being ; instead of ,
-            var separatorChar = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
+            // BRADALIN reads "#,#" whatever the regional settings, so the separator is always a
+            // comma (a Dutch (Netherlands) list separator, ";", would stop the GPS).
+            var separatorChar = ",";
             var gpsCoordinate = _currentLattitudeCoordinate + separatorChar + _currentLongitudeCoordinate;
 
             SendMessageWithData(_hmDeviceWindowHandle, gpsCoordinate, Handle);

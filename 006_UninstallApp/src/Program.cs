@@ -13,14 +13,14 @@ namespace UninstallApp
           foreach (String param in arg)
           {
             String[] var = param.Split('=');
-            if(var[0].ToLower() == "/u"){
-              // A bare /u without '=' makes var[1] throw IndexOutOfRangeException.
+            // A bare /u without '=' names no package and is passed over.
+            if(var[0].ToLower() == "/u" && var.Length > 1){
               String msiPath = var[1];
               String installPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.System);
               Process proc = new Process();
               proc.StartInfo.FileName = installPath + "\\" + "msiexec.exe";
-              // Quotes keep package paths containing spaces intact.
-              proc.StartInfo.Arguments = " /i \"" + msiPath + "\"";
+              // /x uninstalls the package; quotes keep package paths containing spaces intact.
+              proc.StartInfo.Arguments = " /x \"" + msiPath + "\"";
               proc.Start(); 
             }
           }

@@ -348,11 +348,12 @@ namespace Velviza.Gps
                 return true;
             }
 
-            // This last check only looks at the clip's top edge and its horizontal containment, so
-            // cases outside the checks above still return false. Change it only together with the
-            // callers' redraw expectations.
-            if ((clipRectangle.Top > boundingRectangle.Top && clipRectangle.Top < boundingRectangle.Bottom) ||
-                (clipRectangle.Left > boundingRectangle.Left && clipRectangle.Right < boundingRectangle.Right))
+            // This last check looks at the clip's top edge and its horizontal containment, each
+            // together with an overlap on the other axis.
+            if ((clipRectangle.Top > boundingRectangle.Top && clipRectangle.Top < boundingRectangle.Bottom &&
+                 clipRectangle.Left < boundingRectangle.Right && clipRectangle.Right > boundingRectangle.Left) ||
+                (clipRectangle.Left > boundingRectangle.Left && clipRectangle.Right < boundingRectangle.Right &&
+                 clipRectangle.Top < boundingRectangle.Bottom && clipRectangle.Bottom > boundingRectangle.Top))
             {
                 // Top edge of the clipping rectangle intersects with bounding rectangle or the clipping rectangle is contained
                 // in the bounding rectangle (including the top edge being coincident with the bounding rectangle top)

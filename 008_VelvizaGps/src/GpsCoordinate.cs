@@ -1,5 +1,6 @@
 using Velviza.Gps.Strings;
 using System;
+using System.Globalization;
 
 namespace Velviza.Gps
 {
@@ -14,8 +15,7 @@ namespace Velviza.Gps
         /// The input is expected in the fixed-width ddmm.mmmm and dddmm.mmmm forms: the first two
         /// or three characters are degrees and the rest are minutes. For example, "4807.038" gives
         /// 48° 7.038'. Strings that are too short leave every value at zero with Unknown
-        /// directions. Conversion uses the current culture, so a culture with a comma decimal
-        /// separator will misread the minutes.
+        /// directions. The minutes are read with a decimal point whatever the current culture.
         /// </summary>
         public GpsCoordinate(string latitude, string longitude, Direction northSouth, Direction eastWest, DateTime utcTime)
         {
@@ -27,10 +27,10 @@ namespace Velviza.Gps
             }
 
             LatitudeDegrees = Convert.ToInt32(latitude.Substring(0, 2));
-            LatitudeMinutes = Convert.ToDouble(latitude.Substring(2));
+            LatitudeMinutes = Convert.ToDouble(latitude.Substring(2), CultureInfo.InvariantCulture);
 
             LongitudeDegrees = Convert.ToInt32(longitude.Substring(0, 3));
-            LongitudeMinutes = Convert.ToDouble(longitude.Substring(3));
+            LongitudeMinutes = Convert.ToDouble(longitude.Substring(3), CultureInfo.InvariantCulture);
 
             LatitudeDirection = northSouth;
             LongitudeDirection = eastWest;
@@ -80,10 +80,10 @@ namespace Velviza.Gps
             LatitudeMinutes = latitudeMinutes;
             LongitudeMinutes = longitudeMinutes;
 
-            // The minutes are added regardless of the sign of the degrees. So -33 degrees with 30
-            // minutes gives -32.5, and the direction is taken from that decimal.
-            LatitudeDecimal = DegreesMinutesToDecimal(latitudeDegrees, latitudeMinutes);
-            LongitudeDecimal = DegreesMinutesToDecimal(longitudeDegrees, longitudeMinutes);
+            // The minutes take the sign of the degrees, so -33 degrees with 30 minutes gives -33.5,
+            // and the direction is taken from that decimal.
+            LatitudeDecimal = DegreesMinutesToDecimal(latitudeDegrees, latitudeDegrees < 0 ? -Math.Abs(latitudeMinutes) : latitudeMinutes);
+            LongitudeDecimal = DegreesMinutesToDecimal(longitudeDegrees, longitudeDegrees < 0 ? -Math.Abs(longitudeMinutes) : longitudeMinutes);
 
             LatitudeDirection = LatitudeDecimal < 0 ? Direction.South : Direction.North;
             LongitudeDirection = LongitudeDecimal < 0 ? Direction.West : Direction.East;

@@ -461,10 +461,10 @@ int GetNumOfAlreadyExistingTemplates(void *handle)
     return (int)db->templates.size();
 }
 
-// The caller's buffers hold 500 characters each: only whole entries that fit are written.
+// The caller's buffers hold 1000 * 256 characters each: only whole entries that fit are written.
 int GetMapIDs(int mapId, WCH *idNames, WCH *identIds, void *handle)
 {
-    const size_t capacity = 500;
+    const size_t capacity = 1000 * 256;
     Db *db = (Db *)handle;
     if (!db) return INVALID_HANDLE;
     Load(db);

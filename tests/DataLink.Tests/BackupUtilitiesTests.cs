@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using DataLink.Pages;
 using Xunit;
 
@@ -57,6 +59,24 @@ namespace DataLink.Tests
 
                 Assert.Equal(new[] { "Oats", "Rye" }, dataLink.Database.GetFieldMaps().OrderBy(m => m));
                 Assert.True(dataLink.Menu.pictureBox_Exclamation.Visible);
+            }
+        }
+
+        [Fact]
+        public void CancellingTheFolderChoiceKeepsTheFolderChosenBefore()
+        {
+            DataLinkWindow.MakeLocalDatabase(false, "Oats");
+            string backup = Ui.TempFolder("restore");
+            using (var dataLink = new DataLinkWindow(Handheld.Create(false)))
+            {
+                dataLink.Choose(menu => menu.radioButton_RestoreDatabase);
+                var restore = dataLink.Field<RestoreDatabase>("restoreDatabase");
+                restore.selectedFolder = backup;
+
+                typeof(RestoreDatabase).GetMethod("button_browse_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(restore, new object[] { null, EventArgs.Empty });
+
+                Assert.Equal(backup, restore.selectedFolder);
             }
         }
 

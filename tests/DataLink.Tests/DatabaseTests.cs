@@ -100,6 +100,41 @@ namespace DataLink.Tests
         }
 
         [Fact]
+        public void WhatIsImportedAfterTheListsWereReadIsFoundByName()
+        {
+            DBManager db = Open(DBVersion.Legacy);
+            Assert.Equal(0, ImportRangeRowMap(db, "Wheat", Write("wheat.csv", "Plot,Rng,Rw", "101,1,1")));
+            db.ImportTraits(Write("old.csv", "Colour"), ExpFileType.CSV, false);
+            Assert.Equal(new[] { "Wheat" }, db.GetFieldMaps());
+            Assert.Equal(0, db.ExportTraits(new[] { "Colour" }, Path.Combine(folder, "colour.csv"), ExpFileType.CSV));
+
+            Assert.Equal(0, ImportRangeRowMap(db, "Oats", Write("oats.csv", "Entry,Rng,Rw", "A1,1,1")));
+            Assert.Equal(0, db.ImportTraits(Write("traits.csv", "Yield,kg"), ExpFileType.CSV, false));
+
+            Assert.Equal(new[] { "Entry", "Range", "Row" }, db.GetPlotIdentifiers("Oats"));
+            string traitFile = Path.Combine(folder, "yield.csv");
+            Assert.Equal(0, db.ExportTraits(new[] { "Yield" }, traitFile, ExpFileType.CSV));
+            Assert.Equal(new[] { "Yield,kg" }, File.ReadAllLines(traitFile));
+        }
+
+        [Fact]
+        public void AMapKeepsItsNameWithCommasAndAllItsIdentifiers()
+        {
+            string[] columns = Enumerable.Range(1, 60).Select(i => "Identifier" + i).ToArray();
+            DBManager db = Open(DBVersion.BRADALIN_2_3);
+            string map = Write("wide.csv", string.Join(",", columns), string.Join(",", columns.Select((c, i) => (i + 1).ToString())));
+            Assert.Equal(0, db.ImportMap(map, false, ExpFileType.CSV, DBManager.GetMapInfo(map, "North, block 2", "wide, with commas", 1, 2), false));
+            Assert.Equal(0, db.Close());
+
+            db = Open(DBVersion.BRADALIN_2_3);
+            Assert.Equal(new[] { "North, block 2" }, db.GetFieldMaps());
+            Assert.Equal(60, db.GetPlotIdentifiers("North, block 2").Length);
+            Assert.NotEqual(0, db.ExportMultipleMaps(new[] { "North, block 2", "Gone" }, new[] { "Identifier3", "Identifier3" },
+                new[] { 1, 1 }, new[] { false, false }, true, ExpFileType.CSV, Ui.TempFolder("database-exports")));
+            Assert.Equal(0, db.DeleteMap("North, block 2"));
+        }
+
+        [Fact]
         public void MissingFilesAndAnUnopenedDatabaseGiveTheirCodes()
         {
             DBManager db = Open(DBVersion.Legacy);

@@ -50,6 +50,10 @@ namespace DataLink.Tests
             Assert.Equal(-33.85, coordinates[1].LatitudeDecimal, 4);
             Assert.Equal(-151.2083, coordinates[1].LongitudeDecimal, 4);
             Assert.Null(coordinates[2]);
+
+            var southWest = new GpsCoordinate(-33, 30, -151, 15);
+            Assert.Equal(new[] { -33.5, -151.25 }, new[] { southWest.LatitudeDecimal, southWest.LongitudeDecimal });
+            Assert.Equal(new[] { Direction.South, Direction.West }, new[] { southWest.LatitudeDirection, southWest.LongitudeDirection });
         }
 
         [Fact]
@@ -73,7 +77,7 @@ namespace DataLink.Tests
         /// Starts the mapper as BRADALIN does, beside a receiver fed with the sentences given (none:
         /// no receiver), and returns what BRADALIN's window received once it holds the line awaited.
         /// </summary>
-        private static string[] RunMapper(string folder, string[] sentences, string awaited, bool unplug = false)
+        private static string[] RunMapper(string folder, string[] sentences, string awaited, bool unplug = false, string language = null)
         {
             string bin = Path.GetDirectoryName(typeof(GpsTests).Assembly.Location);
             string log = Path.Combine(folder, "hmdevwnd.log");
@@ -89,6 +93,8 @@ namespace DataLink.Tests
             var start = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "Win32GPSYieldMapper.exe") + "\"") { UseShellExecute = false, WorkingDirectory = folder };
             start.EnvironmentVariables["HMDEVWND_LOG"] = log;
             start.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(bin, "libptyserial.so");
+            if (language != null)
+                start.EnvironmentVariables["LANG"] = start.EnvironmentVariables["LC_ALL"] = language;
             using (Process mapper = Process.Start(start))
             {
                 try
@@ -134,6 +140,8 @@ namespace DataLink.Tests
             string autonomous = Sentence("GPGGA,123520,3351.000,S,15112.500,E,1,08,0.9,545.4,M,46.9,M,,");
 
             Assert.Equal(new[] { "48.1173,11.5166666666667" }, RunMapper(folder, new[] { differential }, "48.1173,11.5166666666667").Distinct());
+            Assert.Equal(new[] { "48.1173,11.5166666666667" },
+                RunMapper(folder, new[] { differential }, "48.1173,11.5166666666667", language: "nl_NL.UTF-8").Distinct());
             Assert.Contains("A", RunMapper(folder, new[] { autonomous }, "-33.85,151.208333333333"));
             RunMapper(folder, new[] { Sentence("GPRMC,123521,V,,,,,,,230394,,,N") }, "X");
             RunMapper(folder, new[] { differential }, "COMLOST", unplug: true);

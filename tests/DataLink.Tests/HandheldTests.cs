@@ -56,6 +56,22 @@ namespace DataLink.Tests
         }
 
         [Fact]
+        public void AHandheldWithoutADatabaseLeavesThePCsCopyAlone()
+        {
+            DataLinkWindow.MakeLocalDatabase(false, "Wheat");
+            string handheld = Handheld.Create(false);
+            Directory.Delete(Path.Combine(handheld, "Application Data"), true);
+            using (var dataLink = new DataLinkWindow(handheld))
+            {
+                dataLink.Choose(menu => menu.radioButton_GetNewDatabase);
+                dataLink.WaitForMenu();
+
+                Assert.Contains("No system database found on handheld device.", dataLink.Dialogs.Texts);
+                Assert.Equal(new[] { "Wheat" }, dataLink.Database.GetFieldMaps());
+            }
+        }
+
+        [Fact]
         public void SavingToTheHandheldIsRefusedWithoutALicence()
         {
             DataLinkWindow.MakeLocalDatabase(false, "Wheat");

@@ -14,7 +14,7 @@ namespace DataLink.Tests
 {
     /// <summary>
     /// Answers the message boxes that the code under test shows, on whatever thread, with OK or
-    /// Yes, and keeps their texts.
+    /// Yes, and keeps their texts; any other dialog, such as a folder chooser, is cancelled.
     /// </summary>
     public sealed class Dialogs : IDisposable
     {
@@ -44,6 +44,8 @@ namespace DataLink.Tests
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
                 {
+                    if (form.GetType().Name != "MessageBoxForm" && form.Modal && form.IsHandleCreated)
+                        form.BeginInvoke((MethodInvoker)(() => form.DialogResult = DialogResult.Cancel));
                     if (form.GetType().Name != "MessageBoxForm" || !form.IsHandleCreated)
                         continue;
                     lock (texts)

@@ -1,6 +1,8 @@
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Database;
 using DataLink.Pages;
 using Xunit;
@@ -70,6 +72,49 @@ namespace DataLink.Tests
                 dataLink.Next();
                 Assert.True(dataLink.Menu.isActive);
                 Assert.True(dataLink.Menu.pictureBox_Exclamation.Visible);
+            }
+        }
+
+        [Fact]
+        public void TheMapPageLooksTheLayoutUpOnceAChangeHoweverOftenItIsShown()
+        {
+            DataLinkWindow.MakeLocalDatabase(false);
+            string map = Write("field.csv", "Range,Row,Plot", "1,1,101");
+            using (var dataLink = new DataLinkWindow(Handheld.Create(false)))
+            {
+                PickFiles(dataLink, "Range Row Field Map", map);
+                dataLink.Back();
+                Pick(dataLink, "Range Row Field Map", map);
+                var importMap = dataLink.Field<ImportMap>("importMap");
+                Assert.True(importMap.isActive);
+
+                const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+                var range = (ComboBox)typeof(ImportMap).GetField("comboBox_simpleRange", hidden).GetValue(importMap);
+                var events = (EventHandlerList)typeof(Component).GetProperty("Events", hidden).GetValue(range);
+                object selectedIndexChanged = typeof(ComboBox).GetField("SelectedIndexChangedEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                Assert.Single(events[selectedIndexChanged].GetInvocationList());
+            }
+        }
+
+        [Fact]
+        public void AnImportThatThrowsIsReportedAsFailed()
+        {
+            // A BRADALIN 2.3 database whose system database is missing has no maps folder.
+            var db = new DBManager(files, Path.Combine(files, "SystemDatabase"), Path.Combine(files, "BRADALIN Maps"), DBVersion.BRADALIN_2_3, new TestLogger());
+            string map = Write("field.csv", "Range,Row,Plot", "1,1,101");
+            string grid = Write("grid.txt", "Plot", "1\t2");
+            using (var dialogs = new Dialogs())
+            using (var importing = new Importing())
+            {
+                int failed = 0;
+                importing.ImportFailed += (sender, e) => failed++;
+                importing.ActivateScreen(files, false, db);
+
+                importing.DoImportMap(false, map, ExpFileType.CSV, "Field", "", 1, 1, 1, 1, 1, 1, 2, 1, false);
+                importing.Import2DMap(grid, "Grid", "", false);
+
+                Assert.Equal(2, failed);
+                Assert.All(dialogs.Texts, text => Assert.StartsWith("There was an error in ", text));
             }
         }
 

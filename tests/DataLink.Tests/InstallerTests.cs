@@ -28,7 +28,7 @@ namespace DataLink.Tests
         [Fact]
         public void UninstallAppHandsThePackageToWindowsInstaller()
         {
-            Assert.Equal("msiexec.exe /i \"/tmp/my packages/DataLink Setup.msi\"\n", RunUninstallApp("\"/u=/tmp/my packages/DataLink Setup.msi\""));
+            Assert.Equal("msiexec.exe /x \"/tmp/my packages/DataLink Setup.msi\"\n", RunUninstallApp("\"/u=/tmp/my packages/DataLink Setup.msi\""));
             Assert.Null(RunUninstallApp("/x"));
         }
 
