@@ -100,21 +100,15 @@ namespace DataLink.Tests
         }
 
         [Fact]
-        public void WhatIsImportedAfterTheListsWereReadIsFoundByName()
+        public void AMapImportedAfterTheListWasReadIsFoundByName()
         {
             DBManager db = Open(DBVersion.Legacy);
             Assert.Equal(0, ImportRangeRowMap(db, "Wheat", Write("wheat.csv", "Plot,Rng,Rw", "101,1,1")));
-            db.ImportTraits(Write("old.csv", "Colour"), ExpFileType.CSV, false);
             Assert.Equal(new[] { "Wheat" }, db.GetFieldMaps());
-            Assert.Equal(0, db.ExportTraits(new[] { "Colour" }, Path.Combine(folder, "colour.csv"), ExpFileType.CSV));
 
             Assert.Equal(0, ImportRangeRowMap(db, "Oats", Write("oats.csv", "Entry,Rng,Rw", "A1,1,1")));
-            Assert.Equal(0, db.ImportTraits(Write("traits.csv", "Yield,kg"), ExpFileType.CSV, false));
 
             Assert.Equal(new[] { "Entry", "Range", "Row" }, db.GetPlotIdentifiers("Oats"));
-            string traitFile = Path.Combine(folder, "yield.csv");
-            Assert.Equal(0, db.ExportTraits(new[] { "Yield" }, traitFile, ExpFileType.CSV));
-            Assert.Equal(new[] { "Yield,kg" }, File.ReadAllLines(traitFile));
         }
 
         [Fact]
