@@ -49,7 +49,7 @@ namespace Crypto
 
             var des = new DESCryptoServiceProvider();
             var ms = new MemoryStream();
-            var cs = new CryptoStream(ms, des.CreateEncryptor(bytes, bytes),
+            var cs = new CryptoStream(ms, des.CreateEncryptor(key, key),
                 CryptoStreamMode.Write);
             var sw = new StreamWriter(cs);
             sw.Write(originalString);
@@ -60,8 +60,7 @@ namespace Crypto
 
             // convert the array of bytes of encrypted string to hex string
             // and return it
-            var returnString = ByteArrayToHexString(ms.GetBuffer(), (int)ms.Length);
-            return returnString;
+            return ByteArrayToHexString(ms.GetBuffer(), (int)ms.Length);
         }
 
         /// <summary>
@@ -93,7 +92,7 @@ namespace Crypto
             var des = new DESCryptoServiceProvider();
             var ms = new MemoryStream(Convert.FromBase64String(originalString));
 
-            var cs = new CryptoStream(ms, des.CreateDecryptor(bytes, bytes), CryptoStreamMode.Read);
+            var cs = new CryptoStream(ms, des.CreateDecryptor(key, key), CryptoStreamMode.Read);
 
             var sr = new StreamReader(cs);
             cryptedString = sr.ReadToEnd();
@@ -153,6 +152,6 @@ namespace Crypto
 
         // Key
         // a key whose length should be exactly 8
-        private static byte[] bytes = Encoding.ASCII.GetBytes("CHANGEME");
+        private static byte[] key = Encoding.ASCII.GetBytes("CHANGEME");
     } // CryptoSharp
 } // Crypto

@@ -23,14 +23,13 @@ namespace Crypto
             this.MachineId = machineId.ToString();
 
             var mnemonic = new StringBuilder(14);
-            int MergeNumber = 0;
-            MergeNumber = 1;
+            int position = 1;
             foreach (var ch in MachineId)
             {
                 mnemonic.Append(ch);
-                if (MergeNumber % 4 == 0 && MergeNumber < 12)
+                if (position % 4 == 0 && position < 12)
                     mnemonic.Append('-');
-                MergeNumber = MergeNumber + 1;
+                position = position + 1;
             }
             this.ReadableMachineId = mnemonic.ToString();
             return this.ReadableMachineId;
