@@ -7,7 +7,7 @@ using Xunit;
 namespace DataLink.Tests
 {
     /// <summary>
-    /// 001_Crypto: CryptoSharp's rules and the machine id from WMI (through its stand-in).
+    /// Crypto: CryptoSharp's rules and the machine id from WMI (through its stand-in).
     /// </summary>
     public class LibraryTests
     {
