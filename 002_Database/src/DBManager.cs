@@ -194,14 +194,14 @@ namespace Database
 
                             // An exception from the native open is turned into code 132, so
                             // callers only ever see a return code.
-                            returnCode = 132;
+                            returnCode = JS_ERR.DATABASE;
                         }
 
                         break;
                         //ALERT Upon Closing the DB, you must clear out All information, for example, LegacyMapIDs, which may keep old info and use it if it is there
                     }
                     else
-                        returnCode = 12807;     // database already opened
+                        returnCode = JS_ERR.DATABASE_OPEN;     // database already opened
                     
                     break;
 
@@ -287,7 +287,7 @@ namespace Database
             if (returnCode == 0 && NULL == dbToCompact)
             {
                 // The DB pointer is null
-                returnCode = 803;
+                returnCode = JS_ERR.DATABASE_HANDLE_NULL;
             }
 
             if (returnCode == 0)
@@ -318,11 +318,10 @@ namespace Database
                 case DBVersion.Legacy:
                     // Get the MapID
                     int mapID = -1;
-                    // GetFieldMaps fills LegacyMapIDs as a side effect. The local variable is not
-                    // used.
+                    // GetFieldMaps fills LegacyMapIDs as a side effect.
                     if (LegacyMapIDs == null)
                     {
-                        Dictionary<string, int> map_ids = GetFieldMaps(LegacyDatabase);
+                        GetFieldMaps(LegacyDatabase);
                     }
                     if (LegacyMapIDs != null && LegacyMapIDs.Count > 0 && LegacyMapIDs.ContainsKey(mapName))
                     {
@@ -334,7 +333,7 @@ namespace Database
                     if (mapID < 0)
                     {
                         // Invalid mapID, the map was not found
-                        returnCode = 12806;
+                        returnCode = JS_ERR.MAP_NOT_EXIST;
                     }
 
                     // Mark the map as deleted
@@ -363,7 +362,7 @@ namespace Database
 
                 case DBVersion.Unknown:
                 default:
-                    returnCode = 803;       // null database pointer
+                    returnCode = JS_ERR.DATABASE_HANDLE_NULL;       // null database pointer
                     break;
             }
 
@@ -432,7 +431,6 @@ namespace Database
             int returnCode = 0;
             int CountsSize = 0; //Values returned
             int NamesSize = 0; //Values returned
-            int LoadID = 0; //Input
             // These zero-length placeholders exist only so the variables are assigned on every
             // path. They are reallocated once the real sizes are known.
             int[] out_ids = new int[CountsSize]; //Values returned
@@ -440,7 +438,7 @@ namespace Database
 
             if (IntPtr.Zero == ptrJSDB)
             {
-                returnCode = 803;
+                returnCode = JS_ERR.DATABASE_HANDLE_NULL;
             }
 
             if (returnCode == 0)
@@ -552,7 +550,7 @@ namespace Database
 
             if (IntPtr.Zero == ptrJSDB)
             {
-                returnCode = 803;
+                returnCode = JS_ERR.DATABASE_HANDLE_NULL;
             }
 
             if (returnCode == 0)
@@ -654,7 +652,7 @@ namespace Database
 
             if (IntPtr.Zero == ptrJSDB)
             {
-                returnCode = 803;
+                returnCode = JS_ERR.DATABASE_HANDLE_NULL;
             }
 
             if (returnCode == 0)
@@ -726,7 +724,7 @@ namespace Database
                 case DBVersion.Legacy:
                     if (LegacyMapIDs == null)
                     {
-                        Dictionary<string, int> map_ids = GetFieldMaps(LegacyDatabase);
+                        GetFieldMaps(LegacyDatabase);
                     }
 
                     if (LegacyMapIDs != null && LegacyMapIDs.Count > 0)
@@ -746,7 +744,7 @@ namespace Database
 
             if (returnCode == 0 && NULL == ptrJSDB)
             {
-                returnCode = 803;
+                returnCode = JS_ERR.DATABASE_HANDLE_NULL;
             }
 
             if (returnCode == 0)
@@ -779,17 +777,17 @@ namespace Database
             int lengthOfStrings = 1000 * 256;
             int currentIndex = 0;
 
-            StringBuilder stringList1 = new StringBuilder(lengthOfStrings);
-            StringBuilder stringList2 = new StringBuilder(lengthOfStrings);
+            StringBuilder identifierNames = new StringBuilder(lengthOfStrings);
+            StringBuilder identifierIds = new StringBuilder(lengthOfStrings);
 
             if (IntPtr.Zero == ptrJSDB)
             {
-                returnCode = 803;
+                returnCode = JS_ERR.DATABASE_HANDLE_NULL;
             }
 
             if (returnCode == 0)
             {
-                returnCode = NativeMethods.GetMapIDs(mapID, stringList1, stringList2, ptrJSDB);
+                returnCode = NativeMethods.GetMapIDs(mapID, identifierNames, identifierIds, ptrJSDB);
             }
 
             if (returnCode == 0)
@@ -798,20 +796,20 @@ namespace Database
                 // If your probably wondering, we always get names and ids, so we need both!
 
                 // Remove the first and last commas, then split it by the commas.
-                string temp = stringList1.ToString().Trim(new char[] { ',' });
-                string[] strArr1 = temp.Split(new char[] { ',' });
+                string temp = identifierNames.ToString().Trim(new char[] { ',' });
+                string[] nameArr = temp.Split(new char[] { ',' });
 
-                temp = stringList2.ToString().Trim(new char[] { ',' });
-                string[] strArr2 = temp.Split(new char[] { ',' });
+                temp = identifierIds.ToString().Trim(new char[] { ',' });
+                string[] idArr = temp.Split(new char[] { ',' });
 
-                if (stringList1.Length > 0)
+                if (identifierNames.Length > 0)
                 {
-                    foreach (string key in strArr1)
+                    foreach (string key in nameArr)
                     {
                         // The plot identifier at a position is paired with the numeric id at the
                         // same position in the second list. Convert.ToInt32 throws if that entry
                         // is not an integer, and Add throws on a repeated identifier.
-                        names.Add(strArr1[currentIndex], Convert.ToInt32(strArr2[currentIndex]));
+                        names.Add(nameArr[currentIndex], Convert.ToInt32(idArr[currentIndex]));
                         currentIndex++;
                     }
                 }
@@ -848,7 +846,7 @@ namespace Database
                 case DBVersion.BRADALIN_2_3:
                     if (mapManager == null)
                     {
-                        returnCode = 109;       // manager is null
+                        returnCode = JS_ERR.INVALID_HANDLE;       // manager is null
                     }
 
                     if (returnCode == 0 && mapName != mapManager.CurrentMapName)
@@ -869,7 +867,7 @@ namespace Database
                 case DBVersion.Legacy:
                     if (LegacyMapIDs == null)
                     {
-                        Dictionary<string, int> map_ids = GetFieldMaps(LegacyDatabase);
+                        GetFieldMaps(LegacyDatabase);
                     }
 
                     if (LegacyMapIDs != null && LegacyMapIDs.Count > 0)
@@ -886,7 +884,7 @@ namespace Database
 
             if (returnCode == 0 && NULL == ptrJSDB)
             {
-                returnCode = 803;
+                returnCode = JS_ERR.DATABASE_HANDLE_NULL;
             }
 
             if (returnCode == 0)
@@ -897,8 +895,6 @@ namespace Database
 
                 if (!exportDir.EndsWith(Path.DirectorySeparatorChar.ToString()))
                     exportDir += Path.DirectorySeparatorChar;
-
-                string finalExportDir = exportDir;
 
                 Int32[] mapIdsArr = { mapId };
                 int numMapIds = 1;
@@ -923,7 +919,7 @@ namespace Database
                 // The single-map export reuses the multi-map native call with exactly one map
                 // whose id count equals plotIdentifiers.Length. The native return code is not
                 // passed on.
-                NativeMethods.ExportMultiMapsMultiIDs(exportAllInt, isFourRowIntArr, formatInt, finalExportDir, mapIdsArr, numMapIds, numberOfIDsPerMapArr, listOfIDs, ptrJSDB);
+                NativeMethods.ExportMultiMapsMultiIDs(exportAllInt, isFourRowIntArr, formatInt, exportDir, mapIdsArr, numMapIds, numberOfIDsPerMapArr, listOfIDs, ptrJSDB);
             }
 
             return returnCode;
@@ -955,7 +951,7 @@ namespace Database
                     break;
 
                 case DBVersion.Unknown:
-                    returnCode = 803;       // null database pointer
+                    returnCode = JS_ERR.DATABASE_HANDLE_NULL;       // null database pointer
                     break;
             }
 
@@ -1043,7 +1039,7 @@ namespace Database
                     idsToExportPerMap.Add(IDsToExport[totalPlotID + j]);
                 }
 
-                int[] tempPlots = PlotIdentifiersFromNames(MapsToExport[i], (idsToExportPerMap.ToArray()));
+                int[] tempPlots = PlotIdentifiersFromNames(MapsToExport[i], idsToExportPerMap.ToArray());
                 
                 // Each map's translated ids are copied into the same offset they had in
                 // IDsToExport, which keeps plotIds aligned with IDsPerMap for the native call.
@@ -1080,7 +1076,7 @@ namespace Database
                 case DBVersion.BRADALIN_2_3:
                     if (mapManager == null)
                     {
-                        returnCode = 109;       // manager is null
+                        returnCode = JS_ERR.INVALID_HANDLE;       // manager is null
                     }
 
                     if (returnCode == 0 && mapName != mapManager.CurrentMapName)
@@ -1101,7 +1097,7 @@ namespace Database
                 case DBVersion.Legacy:
                     if (LegacyMapIDs == null)
                     {
-                        Dictionary<string, int> map_ids = GetFieldMaps(LegacyDatabase);
+                        GetFieldMaps(LegacyDatabase);
                     }
 
                     if (LegacyMapIDs != null && LegacyMapIDs.Count > 0)
@@ -1118,7 +1114,7 @@ namespace Database
 
             if (returnCode == 0 && NULL == ptrJSDB)
             {
-                returnCode = 803;
+                returnCode = JS_ERR.DATABASE_HANDLE_NULL;
             }
 
             if (returnCode == 0)
@@ -1154,7 +1150,7 @@ namespace Database
                 case DBVersion.Legacy:
                     if (LegacyMapIDs == null)
                     {
-                        Dictionary<string, int> map_ids = GetFieldMaps(LegacyDatabase);
+                        GetFieldMaps(LegacyDatabase);
                     }
 
                     if (LegacyMapIDs != null && LegacyMapIDs.Count > 0)
@@ -1204,7 +1200,7 @@ namespace Database
 
             if (NULL == ptrJSDB)
             {
-                returnCode = 803;
+                returnCode = JS_ERR.DATABASE_HANDLE_NULL;
             }
 
             if (returnCode == 0)
@@ -1231,7 +1227,7 @@ namespace Database
                 }
                 else
                 {
-                    returnCode = 109;       // list does not contain the expected items
+                    returnCode = JS_ERR.INVALID_HANDLE;       // list does not contain the expected items
                 }
             }
 
@@ -1277,7 +1273,7 @@ namespace Database
 
             if (NULL == ptrJSDB)
             {
-                returnCode = 803;
+                returnCode = JS_ERR.DATABASE_HANDLE_NULL;
             }
 
             if (returnCode == 0)
@@ -1302,7 +1298,7 @@ namespace Database
                 }
                 else
                 {
-                    returnCode = 109;       // list does not contain the expected items
+                    returnCode = JS_ERR.INVALID_HANDLE;       // list does not contain the expected items
                 }
             }
 
@@ -1332,7 +1328,7 @@ namespace Database
             // A missing file and an empty first line both give an empty array; the error code is
             // not returned to the caller.
             if (!File.Exists(filePath))
-                returnCode = 100;       // file does not exist
+                returnCode = JS_ERR.FILE_OPEN;       // file does not exist
 
             if (returnCode == 0)
             {
@@ -1399,7 +1395,7 @@ namespace Database
 
             if (returnCode == 0 && NULL == ptrJSDB)
             {
-                returnCode = 803;
+                returnCode = JS_ERR.DATABASE_HANDLE_NULL;
             }
 
             if (returnCode == 0)
@@ -1504,7 +1500,7 @@ namespace Database
 
             if (returnCode == 0 && NULL == ptrJSDB)
             {
-                returnCode = 803;
+                returnCode = JS_ERR.DATABASE_HANDLE_NULL;
             }
 
             if (returnCode == 0)
@@ -1556,7 +1552,7 @@ namespace Database
                 case MapType.Unknown:
                 default:
                     // 806 is returned when the map type is not one of the three handled here.
-                    returnCode = 806;       // unknown map type
+                    returnCode = JS_ERR.INVALID_MAP_TYPE;       // unknown map type
                     break;
             }
 
@@ -1652,7 +1648,7 @@ namespace Database
             if (returnCode == 0 && NULL == ptrJSDB)
             {
                 // The DB pointer is null
-                returnCode = 803;
+                returnCode = JS_ERR.DATABASE_HANDLE_NULL;
             }
 
             if (returnCode == 0)
@@ -1688,7 +1684,7 @@ namespace Database
             if (returnCode == 0 && NULL == ptrJSDB)
             {
                 // The DB pointer is null
-                returnCode = 803;
+                returnCode = JS_ERR.DATABASE_HANDLE_NULL;
             }
 
             if (returnCode == 0)
@@ -1722,7 +1718,7 @@ namespace Database
 
             if (returnCode == 0 && NULL == ptrJSDB)
             {
-                returnCode = 803;
+                returnCode = JS_ERR.DATABASE_HANDLE_NULL;
             }
 
             if (returnCode == 0)
@@ -1763,7 +1759,7 @@ namespace Database
 
             if (returnCode == 0 && NULL == ptrJSDB)
             {
-                returnCode = 803;
+                returnCode = JS_ERR.DATABASE_HANDLE_NULL;
             }
 
             if (returnCode == 0)

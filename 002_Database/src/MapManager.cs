@@ -26,7 +26,7 @@ namespace Database
         {
             // Nine comma-joined fields plus a trailing newline. A field that itself holds a comma
             // shifts every later field when read back by FromString.
-            return String.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8}\n", curact, curlang, curdatfmt, curmapid, curtmpid, wgtunits, volunits, lenunits, decplace); ;
+            return String.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8}\n", curact, curlang, curdatfmt, curmapid, curtmpid, wgtunits, volunits, lenunits, decplace);
         }
 
         /// <summary>
