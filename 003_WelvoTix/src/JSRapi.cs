@@ -105,7 +105,7 @@ namespace WelvoTix
         }
 
         /// <summary>
-        /// Activesync connection is tergiversated
+        /// Activesync connection is terminated
         /// </summary>
         public void ActiveSync_Terminated()
         {
@@ -154,7 +154,7 @@ namespace WelvoTix
         }
 
         /// <summary>
-        /// An erros has occurred with the connection to the handheld
+        /// An error has occurred with the connection to the handheld
         /// </summary>
         public void ActiveSync_Error()
         {
@@ -343,7 +343,7 @@ namespace WelvoTix
         }
 
         /// <summary>
-        /// Copies from desktop computer to a handhheld device
+        /// Copies from desktop computer to a handheld device
         /// </summary>
         /// <param name="sourcePath">Source Path</param>
         /// <param name="destDirectory">Destination Directory</param>
@@ -365,7 +365,7 @@ namespace WelvoTix
                         disconnect = true;
                     }
                     FileAttributes localAttr = File.GetAttributes(sourcePath);
-                    if ((0x00000010 & (int)localAttr) == 0)
+                    if ((localAttr & FileAttributes.Directory) == 0)
                     {
                         throw new ApplicationException("CopyFolderToDevice() source path must be a directory!");
                     }
@@ -555,7 +555,7 @@ namespace WelvoTix
         {
             int count = 0;
             FileAttributes localAttr = File.GetAttributes(sourcePath);
-            if ((0x00000010 & (int)localAttr) == 0)
+            if ((localAttr & FileAttributes.Directory) == 0)
             {
                 count = 1;
             }
@@ -669,9 +669,9 @@ namespace WelvoTix
                     if (CopyFAILED != null)
                         CopyFAILED(this, new EventArgs());
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MessageBox.Show(ex2.Message, PROGRAM_TITLE
+                    MessageBox.Show(ex.Message, PROGRAM_TITLE
                         , MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     if (CopyFAILED != null)
                         CopyFAILED(this, EventArgs.Empty);
@@ -825,7 +825,7 @@ namespace WelvoTix
                     m_rapi.Disconnect();
                 }
             }
-        }//End - CopyToHandhheld()
+        }//End - CopyToHandheld()
 
         /// <summary>
         /// Checks if BRADALIN is currently open
@@ -850,9 +850,9 @@ namespace WelvoTix
                     // Reading and writing back the same LastWriteTime is used as a probe. If the
                     // write throws, for example while BRADALIN.exe is held open, this method returns
                     // false; any other exception does too.
-                    DateTime acessTime = m_rapi.GetDeviceFileTime(bradalinPath, RAPI.RAPIFileTime.LastWriteTime);
+                    DateTime lastWriteTime = m_rapi.GetDeviceFileTime(bradalinPath, RAPI.RAPIFileTime.LastWriteTime);
 
-                    m_rapi.SetDeviceFileTime(appPath + "\\BRADALIN.exe", RAPI.RAPIFileTime.LastWriteTime, acessTime); 
+                    m_rapi.SetDeviceFileTime(appPath + "\\BRADALIN.exe", RAPI.RAPIFileTime.LastWriteTime, lastWriteTime); 
 
                 }
                 catch
@@ -974,7 +974,7 @@ namespace WelvoTix
                     if (dwRet == 0)
                     {
                         #region Try To Find With CERegQueryValueEx
-                        int kType = new int();
+                        int kType = 0;
                         byte[] lpData = new byte[256];//A buffer for the registry value
                         int lpcbData = lpData.Length;
                         dwRet = CeRegQueryValueEx(handleGot, valueName, 0, ref kType, lpData, ref lpcbData);
@@ -1105,8 +1105,8 @@ namespace WelvoTix
                         }
 
                         //We MUST not be using new NET JS DB so we gotta be trying to see if we can find the old DB
-                        string appPath2 = GetRemoteRegistryString(HKLM, BRADALIN_KEY, "Install Path");
-                        string legacyDBFolder = Path.Combine(appPath2, LEGACY_DB_FOLDER);
+                        string installPath = GetRemoteRegistryString(HKLM, BRADALIN_KEY, "Install Path");
+                        string legacyDBFolder = Path.Combine(installPath, LEGACY_DB_FOLDER);
                         if (m_rapi.DeviceFileExists(legacyDBFolder))
                         {
                             return legacyDBFolder;//We've been over this kind of thing before!
@@ -1179,8 +1179,8 @@ namespace WelvoTix
                         }
                         string mapsFolder = Path.Combine(mapsPath, MAP_DB_FOLDER);
 
-                        string appPath2 = GetRemoteRegistryString(HKLM, BRADALIN_KEY, "Install Path");
-                        string legacyPath = Path.Combine(appPath2, LEGACY_DB_FOLDER);
+                        string installPath = GetRemoteRegistryString(HKLM, BRADALIN_KEY, "Install Path");
+                        string legacyPath = Path.Combine(installPath, LEGACY_DB_FOLDER);
 
                         if (m_rapi.DeviceFileExists(mapsFolder))
                         {

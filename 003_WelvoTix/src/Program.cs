@@ -27,26 +27,25 @@ namespace WelvoTix
             _logger.Error("Logger initialized.");
 
             // The unhandled-exception handler is hooked up whatever the arguments.
-            AppDomain currentDomain = AppDomain.CurrentDomain;
-            currentDomain.UnhandledException += OnDomainUnhandledException;
+            AppDomain.CurrentDomain.UnhandledException += OnDomainUnhandledException;
 
             try
             {
                 if ((args != null) && (args.Length > 0))
                 {
-                    bool startMin = false;
+                    bool isOnDesktop = false;
 
                     // The switch matches in any position and in any letter case, and repeating it
                     // changes nothing.
-                    foreach (string lowerCaseArg in args)
+                    foreach (string arg in args)
                     {
-                        if (desktop == lowerCaseArg.ToLower())
+                        if (desktop == arg.ToLower())
                         {
-                            startMin = true;
+                            isOnDesktop = true;
                         }
                     }
 
-                    Application.Run(new MainWindow(startMin, _logger));
+                    Application.Run(new MainWindow(isOnDesktop, _logger));
                 }
                 else
                 {
@@ -68,7 +67,7 @@ namespace WelvoTix
 
             if (exception != null)
             {
-                WriteExceptionToLog(e.ExceptionObject as Exception);
+                WriteExceptionToLog(exception);
             }
 
             DisplayErrorAndExit();
@@ -95,20 +94,20 @@ namespace WelvoTix
                 System.IO.Directory.CreateDirectory(Locations.ErrorLogsRoot);
             }
 
-            string origin = System.IO.Path.Combine(Locations.ErrorLogsRoot, string.Format("{0}.xml", Properties.Resources.AppNameCombined));
+            string configFile = System.IO.Path.Combine(Locations.ErrorLogsRoot, string.Format("{0}.xml", Properties.Resources.AppNameCombined));
 			// An existing config file is left as it is, so edits to it survive restarts; the
 			// embedded release config is written only when the file is missing.
-			if (System.IO.File.Exists(origin) == false)
+			if (System.IO.File.Exists(configFile) == false)
 			{
 				// Create the release file ...
-				using(System.IO.StreamWriter outFile = System.IO.File.CreateText(origin))
+				using(System.IO.StreamWriter outFile = System.IO.File.CreateText(configFile))
 				{
 					outFile.Write(Properties.Resources.ReleaseLogConfig);
 				}
 			}
 
             // log4net is configured before the logger wrapper is created.
-            log4net.Config.XmlConfigurator.Configure(new System.IO.FileInfo(origin));
+            log4net.Config.XmlConfigurator.Configure(new System.IO.FileInfo(configFile));
 
             _logger = new Log4NetLogger();            
 		}

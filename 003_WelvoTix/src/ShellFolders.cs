@@ -35,9 +35,8 @@ namespace WelvoTix
             {
                 // The buffer holds MAX_PATH bytes, which is room for 256 single-byte characters.
                 IntPtr ptr = Marshal.AllocHGlobal(MAX_PATH); //allocate some unmanaged memory for pointer.
-                int folderValue = CSIDL_COMMON_APPDATA;
                 //Call the API.
-                int flag = SHGetSpecialFolderPath(NULL, ptr, folderValue, FALSE);
+                int flag = SHGetSpecialFolderPath(NULL, ptr, CSIDL_COMMON_APPDATA, FALSE);
                 //If the api call succeeds get the value from the pointer.
                 if (TRUE == flag)
                 {
@@ -64,9 +63,8 @@ namespace WelvoTix
             try
             {
                 IntPtr ptr = Marshal.AllocHGlobal(MAX_PATH); //allocate some unmanaged memory for pointer.
-                int folderValue = CSIDL_COMMON_DOCUMENTS;
                 //Call the API.
-                int flag = SHGetSpecialFolderPath(NULL, ptr, folderValue, FALSE);
+                int flag = SHGetSpecialFolderPath(NULL, ptr, CSIDL_COMMON_DOCUMENTS, FALSE);
                 //If the api call succeeds get the value from the pointer.
                 if (TRUE == flag)
                 {
