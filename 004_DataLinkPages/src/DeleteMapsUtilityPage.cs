@@ -77,36 +77,26 @@ namespace DataLink.Pages
 
         private void LoadFieldMaps()
         {
-            MethodInvoker mi = null;
+            Invoke(new MethodInvoker(() =>
+            {
+                checkedListBox_Maps.Items.Clear();
+            }));
+
+
+            // Runs on the caller's thread, not inside Invoke. A null or empty result leaves
+            // the list cleared.
+            string[] mapNames = dbManager.GetFieldMaps();
+
+            if (mapNames != null && mapNames.Length > 0)
             {
                 Invoke(new MethodInvoker(() =>
                 {
-                    checkedListBox_Maps.Items.Clear();
-                }));
-
-
-                // Runs on the caller's thread, not inside Invoke. A null or empty result leaves
-                // the list cleared.
-                string[] mapNames = dbManager.GetFieldMaps();
-
-                if (mapNames != null && mapNames.Length > 0)
-                {
-                    
-                    if (mi == null)
-                    {
-                        mi = new MethodInvoker(() =>
-                        {
-                            // All names are added in a single UI-thread call.
-                            foreach (string map in mapNames){
-                                checkedListBox_Maps.Items.Add(map);
-                            }
-                            
-                        });
+                    // All names are added in a single UI-thread call.
+                    foreach (string map in mapNames){
+                        checkedListBox_Maps.Items.Add(map);
                     }
 
-                    Invoke(mi);
-                        
-                }
+                }));
             }
         }
 

@@ -105,7 +105,6 @@ namespace DataLink.Pages
 
         private void button_Up_Click(object sender, EventArgs e)
         {
-            object Save;
             string SaveItem;
             int ndx;
             // Swap the selected item with the item above it
@@ -115,8 +114,7 @@ namespace DataLink.Pages
             // removing index 2 leaves B,A,C.
             if (ndx > 0)
             {
-                Save = checkedListBox_IDs.SelectedItem;
-                SaveItem = Save.ToString();
+                SaveItem = checkedListBox_IDs.SelectedItem.ToString();
                 checkedListBox_IDs.Items.Insert(ndx - 1, SaveItem);
                 // The copy is selected and given the original's check state before the original is
                 // removed, so both follow the moved entry.
@@ -129,7 +127,6 @@ namespace DataLink.Pages
 
         private void button_down_Click(object sender, EventArgs e)
         {
-            object Save;
             string SaveItem;
             int ndx;
             // Swap the selected item with the item below it
@@ -138,8 +135,7 @@ namespace DataLink.Pages
             // inserting at 2, then removing index 0 leaves B,A,C.
             if (ndx >= 0 && ndx < checkedListBox_IDs.Items.Count - 1)
             {
-                Save = checkedListBox_IDs.SelectedItem;
-                SaveItem = Save.ToString();
+                SaveItem = checkedListBox_IDs.SelectedItem.ToString();
                 checkedListBox_IDs.Items.Insert(ndx + 2, SaveItem);
                 checkedListBox_IDs.SetSelected(ndx + 2, true);
                 if (checkedListBox_IDs.GetItemChecked(ndx))

@@ -202,7 +202,7 @@ namespace DataLink.Pages
 			// at least two items in the list.
 			if (headerNames.Length<2)
 			{
-				retVal=805;
+				retVal=Database.JS_ERR.INVALID_HEADER;
 				actionText+=" There must be at least 2 columns of data in the map you are trying to import.";
 			}
 			if (retVal==0)
@@ -218,7 +218,7 @@ namespace DataLink.Pages
                     }
                     else
                     {
-                        retVal = 805;
+                        retVal = Database.JS_ERR.INVALID_HEADER;
                         actionText += " You are missing a header (ID) in the map you are trying to import.";
                         break;
                     }

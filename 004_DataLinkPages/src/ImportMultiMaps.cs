@@ -31,10 +31,8 @@ namespace DataLink.Pages
         /// <param name="mapFile">The path of the file to import.</param>
         public void ActivateScreen(string mapFile)
         {
-            int rc = 0;
-
             // get header names from the import file
-            rc = this.GetHeaderNames(mapFile);
+            int rc = this.GetHeaderNames(mapFile);
 
             // if the above method did not return errors, then continue in the import
             if (rc == (int)RC.SUCCESS)
@@ -149,7 +147,7 @@ namespace DataLink.Pages
         }
 
         /// <summary>
-        /// Fires when the imort multi maps screen fails to load.
+        /// Fires when the import multi maps screen fails to load.
         /// </summary>
         public event EventHandler ImportMultiMapsScreenLoadFailure = null;
     }

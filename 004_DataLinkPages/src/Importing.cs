@@ -84,7 +84,7 @@ namespace DataLink.Pages
                     }
 
                     //Give a notification of the error to the user.
-                    if (12801 == Result)
+                    if (JS_ERR.DUPLICATE_MAP == Result)
                     {
                         message = "Could not import map \"{0}\"";
                         message += " - A map with that name already exists";
@@ -130,7 +130,7 @@ namespace DataLink.Pages
                 // import and leads to the could-not-read message.
                 if (1 > Info.NumOfIDs)
                 {
-                    Result = 807;
+                    Result = JS_ERR.BAD_DATA_FILE;
                 }
                 if (0 == Result)
                 {
@@ -153,13 +153,13 @@ namespace DataLink.Pages
                     }
 
                     //Give a notification of the error to the user.
-                    if (12801 == Result)
+                    if (JS_ERR.DUPLICATE_MAP == Result)
                     {
                         message = "Could not import map \"{0}\"";
                         message += " - A map with that name already exists";
                         message = string.Format(message, MapName);
                     }
-                    else if (807 == Result)
+                    else if (JS_ERR.BAD_DATA_FILE == Result)
                     {
                         message = "Could not read map: \"{0}\"";
                         // Only the last path segment of MapName is shown.
@@ -271,7 +271,7 @@ namespace DataLink.Pages
                 // import.
                 if (null == FullPathAndNames || 1 > FullPathAndNames.Length)
                 {
-                    Result = 804;
+                    Result = JS_ERR.FILE_NOT_FOUND;
                 }
                 if (0 == Result)
                 {
@@ -301,7 +301,7 @@ namespace DataLink.Pages
                             }
                             // A duplicate name is reported and reset to 0, so the remaining files
                             // still import. Any other code stops the batch.
-                            if (12801 == Result)
+                            if (JS_ERR.DUPLICATE_MAP == Result)
                             {
                                 string message = "Could not import map \"{0}\"";
                                 message += " - A map with that name already exists";
