@@ -16,7 +16,7 @@ namespace Win32GPSYieldMapper {
         /// WM_COPYDATA.
         /// </summary>
         private const int WmCopydata = 0x4A;
-        private string _currentLattitudeCoordinate = "Y";
+        private string _currentLatitudeCoordinate = "Y";
         private string _currentLongitudeCoordinate = "Y";
         private readonly IntPtr _hmDeviceWindowHandle;
         private readonly GpsData _gpsDevice;
@@ -166,11 +166,11 @@ namespace Win32GPSYieldMapper {
 
         private void GpsDataOnReturnCoordinateOutput(object sender, GpsCoordinateEventArgs e) {
             if (e.GpsCoordinate == null) {
-                _currentLattitudeCoordinate = "X";
+                _currentLatitudeCoordinate = "X";
                 _currentLongitudeCoordinate = "X";
             } else {
                 //If there is an available coordinate it is scrubbed here
-                _currentLattitudeCoordinate = e.GpsCoordinate.LatitudeDecimal.ToString(CultureInfo.InvariantCulture);
+                _currentLatitudeCoordinate = e.GpsCoordinate.LatitudeDecimal.ToString(CultureInfo.InvariantCulture);
                 _currentLongitudeCoordinate = e.GpsCoordinate.LongitudeDecimal.ToString(CultureInfo.InvariantCulture);
             }
         }
@@ -245,7 +245,7 @@ namespace Win32GPSYieldMapper {
 
             // "X" means the receiver gave no coordinate (no fix). Until the first coordinate event
             // both fields still hold "Y", so "Y" and the separator and "Y" are sent.
-            if (_currentLattitudeCoordinate == "X" || _currentLongitudeCoordinate == "X") {
+            if (_currentLatitudeCoordinate == "X" || _currentLongitudeCoordinate == "X") {
                 SendMessageWithData(_hmDeviceWindowHandle, "X", Handle);
                 return;
             }
@@ -253,7 +253,7 @@ namespace Win32GPSYieldMapper {
             // BRADALIN reads "#,#" whatever the regional settings, so the separator is always a
             // comma (a Dutch (Netherlands) list separator, ";", would stop the GPS).
             var separatorChar = ",";
-            var gpsCoordinate = _currentLattitudeCoordinate + separatorChar + _currentLongitudeCoordinate;
+            var gpsCoordinate = _currentLatitudeCoordinate + separatorChar + _currentLongitudeCoordinate;
 
             SendMessageWithData(_hmDeviceWindowHandle, gpsCoordinate, Handle);
 
