@@ -8,17 +8,17 @@ namespace UninstallApp
         static void Main(string[] args)
         {
           // Unlike args, this array starts with the program's own path, which never matches /u.
-          String[] arg =  System.Environment.GetCommandLineArgs();
+          String[] commandLine =  System.Environment.GetCommandLineArgs();
           
-          foreach (String param in arg)
+          foreach (String param in commandLine)
           {
-            String[] var = param.Split('=');
+            String[] parts = param.Split('=');
             // A bare /u without '=' names no package and is passed over.
-            if(var[0].ToLower() == "/u" && var.Length > 1){
-              String msiPath = var[1];
-              String installPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.System);
+            if(parts[0].ToLower() == "/u" && parts.Length > 1){
+              String msiPath = parts[1];
+              String systemFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.System);
               Process proc = new Process();
-              proc.StartInfo.FileName = installPath + "\\" + "msiexec.exe";
+              proc.StartInfo.FileName = systemFolder + "\\msiexec.exe";
               // /x uninstalls the package; quotes keep package paths containing spaces intact.
               proc.StartInfo.Arguments = " /x \"" + msiPath + "\"";
               proc.Start(); 
