@@ -37,8 +37,8 @@ namespace InstallerCustomActions
 
                 // read the current settings for the folder (it should inherit from the root directory)
                 DirectorySecurity sec = dataDir.GetAccessControl();
-                var everyone = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
-                var accessRule = new FileSystemAccessRule(everyone, FileSystemRights.FullControl, InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit, PropagationFlags.InheritOnly, AccessControlType.Allow);
+                var users = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
+                var accessRule = new FileSystemAccessRule(users, FileSystemRights.FullControl, InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit, PropagationFlags.InheritOnly, AccessControlType.Allow);
 
                 // add an "allow" entry granting full control to Builtin\Users, inherited by child folders and files
                 sec.AddAccessRule(accessRule);
