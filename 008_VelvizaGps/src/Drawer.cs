@@ -152,7 +152,7 @@ namespace Velviza.Gps
         }
 
         /// <summary>
-        ///     Draws an empty cicle outline.
+        ///     Draws an empty circle outline.
         /// </summary>
         /// <param name="graphics">The clip graphics object.</param>
         /// <param name="center">The coordinate at the center of the circle.</param>
@@ -323,14 +323,14 @@ namespace Velviza.Gps
             if (upperLeft.X > clipRectangle.Left && upperLeft.X < clipRectangle.Right && upperLeft.Y < clipRectangle.Top &&
                 lowerLeft.Y > clipRectangle.Bottom)
             {
-                // Left edge of bounding rectangle intersects with top and bottom of of clipping
+                // Left edge of bounding rectangle intersects with top and bottom of clipping
                 return true;
             }
 
             if (upperRight.X > clipRectangle.Left && upperRight.X < clipRectangle.Right && upperRight.Y < clipRectangle.Top &&
                 lowerRight.Y > clipRectangle.Bottom)
             {
-                // Right edge of bounding rectangle intersects with top and bottom of of clipping
+                // Right edge of bounding rectangle intersects with top and bottom of clipping
                 return true;
             }
 
@@ -456,7 +456,7 @@ namespace Velviza.Gps
         /// <param name="pointBounds">The bounding rectangle of the point symbol for the label.</param>
         /// <param name="graphics">The Graphics context in which to measure the string.</param>
         /// <param name="label">The string to use for the label.</param>
-        /// <returns>A rectangle for the label strong.</returns>
+        /// <returns>A rectangle for the label string.</returns>
         public static Rectangle GetLabelRectangle(Rectangle pointBounds, Graphics graphics, string label)
         {
             using (var font = GetLabelFont())
